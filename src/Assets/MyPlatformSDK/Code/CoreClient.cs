@@ -1,0 +1,7 @@
+namespace SDK.Common
+{
+	interface CoreClient
+	{
+		void init();
+	}
+}

@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class PaintController : enemy {
+
+	bool _end;
+	Transform myTranform;
+	[SerializeField] GameObject _Winner;
+
+	// Use this for initialization
+	void Start () {
+		ObseverController.Instace.AddEnemy (gameObject);
+		myTranform = transform;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		if (_end)
+			return;
+		if(myTranform.position.y<-6f){
+			_end = true;
+			ObseverController.Instace.RemoveEnemy(this.gameObject);
+			_Winner.SetActive(true);
+			Destroy(this.gameObject);
+		}
+	}
+}

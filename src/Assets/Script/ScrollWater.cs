@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class ScrollWater : MonoBehaviour {
+	public float speed;
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		Vector2 offset = new Vector2 (Mathf.Repeat (Time.timeSinceLevelLoad * speed, 1), 0);
+		GetComponent<Renderer> ().material.mainTextureOffset = offset;
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public enum sounds
+{
+	plFire,
+	enFire,
+	victory,
+	Colli
+}
