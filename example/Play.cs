@@ -3,7 +3,6 @@
 using System;
 using System.Globalization;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -75,7 +74,7 @@ public static class Play
 			.FirstOrDefault (b => b.GetType ().GetMethod (method) != null);
 		if (button == null)
 			throw new Exception ("no button " + method);
-		button.GetType ().GetMethod (method).Invoke (button, BindingFlags.DoNotWrapExceptions, null, args, null);
+		button.Send (method, args);
 		Engine.Frame ();
 	}
 

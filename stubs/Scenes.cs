@@ -18,19 +18,13 @@ public static class Scenes
 		target.GetType ().GetField (field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue (target, value);
 	}
 
-	static GameObject Make (string name, float x, float y, GameObject parent = null)
+	static GameObject Make (string name, float x, float y, GameObject parent = null, bool active = true)
 	{
 		GameObject g = new GameObject (name);
 		if (parent != null)
 			g.transform.parent = parent.transform;
 		g.transform.localPosition = new Vector3 (x, y);
-		return g;
-	}
-
-	static GameObject Hidden (string name, float x, float y, GameObject parent = null)
-	{
-		GameObject g = Make (name, x, y, parent);
-		g.SetActive (false);
+		g.SetActive (active);
 		return g;
 	}
 
@@ -71,8 +65,8 @@ public static class Scenes
 		GameObject ui = Make ("UI", 0, 0);
 		GameObject tap = Make ("TapToStart", 0, 1, ui);
 		tap.AddComponent<Animator> ();
-		GameObject winner = Hidden ("Winner", 0, 0, ui);
-		GameObject loser = Hidden ("Loser", 0, 0, ui);
+		GameObject winner = Make ("Winner", 0, 0, ui, false);
+		GameObject loser = Make ("Loser", 0, 0, ui, false);
 		UIController controller = ui.AddComponent<UIController> ();
 		Set (controller, "_tapToStart", tap);
 		Set (controller, "_winner", winner);
@@ -80,7 +74,7 @@ public static class Scenes
 		Set (controller, "_txtScore", Make ("Score", 0, 1, winner).AddComponent<Text> ());
 		UIEndGame end = ui.AddComponent<UIEndGame> ();
 		Set (end, "_gameOver", loser);
-		Set (end, "_rate", Hidden ("Rate", 0, 0, ui));
+		Set (end, "_rate", Make ("Rate", 0, 0, ui, false));
 
 		GameObject sound = Make ("Sound", 0, 0);
 		sound.AddComponent<AudioSource> ();
@@ -95,13 +89,13 @@ public static class Scenes
 		p.Gun = Make ("Gun", 0.3f, 0.5f, player).transform;
 		p.HongSung = Make ("HongSung", 0, 0.6f, p.Gun.gameObject).transform;
 		p.Head = Make ("Head", 0, 1, player).transform;
-		p.Direction = Hidden ("Direction", 0.5f, 0.5f, player);
+		p.Direction = Make ("Direction", 0.5f, 0.5f, player, false);
 		p.Bullet = Prefab<BulletPlayer> ("PlayerBullet");
 
 		GameObject en = Make ("Enemy", 28, -2);
 		en.AddComponent<Animator> ();
 		enemy e = en.AddComponent<enemy> ();
-		e.Gun = Hidden ("EnemyGun", -0.3f, 0.5f, en).transform;
+		e.Gun = Make ("EnemyGun", -0.3f, 0.5f, en, false).transform;
 		e.Gun.eulerAngles = new Vector3 (0, 0, 359);
 		Make ("Muzzle", -0.4f, 0, Make ("Barrel", 0, 0, e.Gun.gameObject));
 		e.Bullet = Prefab<BulletEnemy> ("EnemyBullet");
