@@ -210,8 +210,8 @@ public class Jobs
 		GameObject paint = new GameObject ("Paint");
 		Scenes.Set (paint.AddComponent<PaintController> (), "_Winner", shown);
 		paint.AddComponent<Rigidbody2D> ();
-		Until (() => shown.activeSelf);
-		Assert.True (paint == null);
+		Until (() => paint == null);
+		Assert.True (shown.activeSelf);
 		Assert.Equal (new[] { O ("Enemy") }, ObseverController.Instace.Enemy);
 		Assert.False (O ("Winner").activeSelf);
 	}
