@@ -208,8 +208,15 @@ public class Jobs
 		GameObject shown = new GameObject ("PaintWinner");
 		shown.SetActive (false);
 		GameObject paint = new GameObject ("Paint");
-		Scenes.Set (paint.AddComponent<PaintController> (), "_Winner", shown);
+		PaintController target = paint.AddComponent<PaintController> ();
+		Scenes.Set (target, "_Winner", shown);
+		target.Gun = O ("EnemyGun").transform;
 		paint.AddComponent<Rigidbody2D> ();
+		paint.AddComponent<Animator> ();
+		Engine.Frame ();
+		ObseverController.Instace.Enemy.Reverse ();
+		ObseverController.Instace.EnemyAttack ();
+		Assert.Equal (1, Said ("animator Paint: none"));
 		Until (() => paint == null);
 		Assert.True (shown.activeSelf);
 		Assert.Equal (new[] { O ("Enemy") }, ObseverController.Instace.Enemy);

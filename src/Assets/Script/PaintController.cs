@@ -7,7 +7,8 @@ public class PaintController : enemy {
 	[SerializeField] GameObject _Winner;
 
 	// Use this for initialization
-	void Start () {
+	protected override void Start () {
+		base.Start ();
 		ObseverController.Instace.AddEnemy (gameObject);
 		myTranform = transform;
 	}

@@ -18,7 +18,7 @@ public class enemy : MonoBehaviour {
 		}
 	}
 	// Use this for initialization
-	void Start () {
+	protected virtual void Start () {
 		_myAnim = GetComponent<Animator> ();
 		_myTranform = transform;
 		ObseverController.Instace.AddEnemy (this.gameObject);
