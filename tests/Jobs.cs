@@ -214,12 +214,12 @@ public class Jobs
 		paint.AddComponent<Rigidbody2D> ();
 		paint.AddComponent<Animator> ();
 		Engine.Frame ();
-		ObseverController.Instace.Enemy.Reverse ();
-		ObseverController.Instace.EnemyAttack ();
+		ObseverController.Instance.Enemy.Reverse ();
+		ObseverController.Instance.EnemyAttack ();
 		Assert.Equal (1, Said ("animator Paint: none"));
 		Until (() => paint == null);
 		Assert.True (shown.activeSelf);
-		Assert.Equal (new[] { O ("Enemy") }, ObseverController.Instace.Enemy);
+		Assert.Equal (new[] { O ("Enemy") }, ObseverController.Instance.Enemy);
 		Assert.False (O ("Winner").activeSelf);
 	}
 

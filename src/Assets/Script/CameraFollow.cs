@@ -64,7 +64,7 @@ public class CameraFollow : MonoBehaviour {
 		}
 	}
 	void fight(){
-		ObseverController.Instace.PlayerAttack ();
+		ObseverController.Instance.PlayerAttack ();
 	}
 	bool insde(float x, float y){
 		if (myTranform.position.x < x || myTranform.position.x > y)
@@ -77,7 +77,7 @@ public class CameraFollow : MonoBehaviour {
 		_bullet = null;
 		iTween.MoveTo(transform.gameObject,iTween.Hash("x",0.2f,"time",1f,"easetype",iTween.EaseType.linear));
 		yield return new WaitForSeconds (1.5f);
-		ObseverController.Instace.PlayerAttack ();
+		ObseverController.Instance.PlayerAttack ();
 
 
 	}
@@ -93,7 +93,7 @@ public class CameraFollow : MonoBehaviour {
 		_bullet = null;
 		iTween.MoveTo(transform.gameObject,iTween.Hash("x",28.8f,"time",1f,"easetype",iTween.EaseType.linear));
 		yield return new WaitForSeconds (2.5f);
-		ObseverController.Instace.EnemyAttack ();
+		ObseverController.Instance.EnemyAttack ();
 	}
 	public void MoveToEnd(){
 		if (_endGame)

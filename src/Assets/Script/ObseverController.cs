@@ -8,7 +8,7 @@ public class ObseverController : MonoBehaviour {
 	[SerializeField] List<GameObject> _player;
 	List<GameObject> _enemy;
 	bool _endGame;
-	public static ObseverController Instace{
+	public static ObseverController Instance{
 		get{ 
 			if (_instance == null) {
 				GameObject g = new GameObject ("obsever");

@@ -9,7 +9,7 @@ public class PaintController : enemy {
 	// Use this for initialization
 	protected override void Start () {
 		base.Start ();
-		ObseverController.Instace.AddEnemy (gameObject);
+		ObseverController.Instance.AddEnemy (gameObject);
 		myTranform = transform;
 	}
 	
@@ -19,7 +19,7 @@ public class PaintController : enemy {
 			return;
 		if(myTranform.position.y<-6f){
 			_end = true;
-			ObseverController.Instace.RemoveEnemy(this.gameObject);
+			ObseverController.Instance.RemoveEnemy(this.gameObject);
 			_Winner.SetActive(true);
 			Destroy(this.gameObject);
 		}

@@ -8,7 +8,7 @@ public class enemy : MonoBehaviour {
 	Transform _myTranform;
 	public Transform Gun;
 	public GameObject Bullet;
-	bool _alive;
+	bool _dead;
 	public static enemy Instance {
 		get { return _instance; }
 	}
@@ -21,16 +21,16 @@ public class enemy : MonoBehaviour {
 	protected virtual void Start () {
 		_myAnim = GetComponent<Animator> ();
 		_myTranform = transform;
-		ObseverController.Instace.AddEnemy (this.gameObject);
+		ObseverController.Instance.AddEnemy (this.gameObject);
 	}
 
 	// Update is called once per frame
 	void Update () {
-		if (_alive)
+		if (_dead)
 			return;
 		if (_myTranform.position.y < -5){
-			_alive = true;
-			ObseverController.Instace.RemoveEnemy(this.gameObject);
+			_dead = true;
+			ObseverController.Instance.RemoveEnemy(this.gameObject);
 			Destroy (this.gameObject);
 		}
 			

@@ -24,7 +24,7 @@ public class playerController : MonoBehaviour
 	private Vector3 _beginPos;
 	private Vector3 _endPos;
 	private Vector3 _dir;
-	private bool _alive;
+	private bool _dead;
 
 	private Transform myTranform;
 
@@ -43,7 +43,7 @@ public class playerController : MonoBehaviour
 	
 	void Update ()
 	{
-		if (_alive) 
+		if (_dead) 
 		{
 			return;
 		}
@@ -81,8 +81,8 @@ public class playerController : MonoBehaviour
 
 		if (myTranform.position.y < -5)
 		{
-			_alive = true;
-			ObseverController.Instace.RemovePlayer (this.gameObject);
+			_dead = true;
+			ObseverController.Instance.RemovePlayer (this.gameObject);
 			Destroy (this.gameObject);
 		}
 	}
