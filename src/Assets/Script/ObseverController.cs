@@ -11,8 +11,7 @@ public class ObseverController : MonoBehaviour {
 	public static ObseverController Instance{
 		get{ 
 			if (_instance == null) {
-				GameObject g = new GameObject ("obsever");
-				_instance = g.AddComponent<ObseverController> ();
+				_instance = new GameObject ("obsever").AddComponent<ObseverController> ();
 			}
 			return _instance;
 		}

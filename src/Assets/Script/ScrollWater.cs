@@ -9,7 +9,6 @@ public class ScrollWater : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		Vector2 offset = new Vector2 (Mathf.Repeat (Time.timeSinceLevelLoad * speed, 1), 0);
-		GetComponent<Renderer> ().material.mainTextureOffset = offset;
+		GetComponent<Renderer> ().material.mainTextureOffset = new Vector2 (Mathf.Repeat (Time.timeSinceLevelLoad * speed, 1), 0);
 	}
 }

@@ -30,8 +30,7 @@ public class UIController : MonoBehaviour {
 		iTween.ScaleTo (_tapToStart, iTween.Hash ("x", 0, "y", 0, "time", 0.5f, "easetype", iTween.EaseType.easeInBack));
 	}
 	public void ShowWinner(){
-		int rd = Random.Range (500, 2500);
-		_txtScore.text = "Total Score : " + rd;
+		_txtScore.text = "Total Score : " + Random.Range (500, 2500);
 		_winner.SetActive (true);
 	}
 	public void ShowGameOver(){
@@ -41,8 +40,7 @@ public class UIController : MonoBehaviour {
 		Application.LoadLevel (level);
 	}
 	public void Replay(){
-		string lv = Application.loadedLevelName;
-		Application.LoadLevel (lv);
+		Application.LoadLevel (Application.loadedLevelName);
 	}
 
 	public void Rate5Star(){
