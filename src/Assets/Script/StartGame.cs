@@ -11,11 +11,11 @@ public class StartGame : MonoBehaviour {
 	public string package;
 	static int count;
 
-	static SDK.Api.Core core=null;
+	static Core core;
 	void Start () {
 		if(count==0)
 		{
-			core = new SDK.Api.Core();
+			core = new Core();
 			core.init();
 			count++;
 			if (Advertisement.isSupported) {

@@ -11,6 +11,6 @@ public class openDir : MonoBehaviour
 
 	public void open()
 	{
-		Application.OpenURL (Application.dataPath + "");
+		Application.OpenURL (Application.dataPath);
 	}
 }
