@@ -46,12 +46,12 @@ public class CameraFollow : MonoBehaviour {
 		if (_endGame)
 			return;
 		if (_isMove) {
-			if (myTranform.position.x < _bullet.position.x && _bullet.position.y> -3 && insde(0,29)) {
+			if (myTranform.position.x < _bullet.position.x && _bullet.position.y> -3 && inside(0,29)) {
 				myTranform.position = new Vector3 (_bullet.position.x, 0, -10);
 			}
 		}
 		if (_isBack) {
-			if (myTranform.position.x > _bullet.position.x && _bullet.position.y> -3 && insde(0,29)) {
+			if (myTranform.position.x > _bullet.position.x && _bullet.position.y> -3 && inside(0,29)) {
 				myTranform.position = new Vector3 (_bullet.position.x, 0, -10);
 			}
 		}
@@ -66,7 +66,7 @@ public class CameraFollow : MonoBehaviour {
 	void fight(){
 		ObseverController.Instance.PlayerAttack ();
 	}
-	bool insde(float x, float y){
+	bool inside(float x, float y){
 		if (myTranform.position.x < x || myTranform.position.x > y)
 			return false;
 		return true;

@@ -4,7 +4,7 @@ public class SoundController : MonoBehaviour {
 
 	static SoundController _instance;
 	
-	int stt;
+	int sound;
 	Transform myTranform;
 	public AudioClip plFire, enFire, victory,coli;
 	public static SoundController Instance {
@@ -17,13 +17,13 @@ public class SoundController : MonoBehaviour {
 	}
 	// Use this for initialization
 	void Start () {
-		stt = PlayerPrefs.GetInt ("sound");
+		sound = PlayerPrefs.GetInt ("sound");
 		myTranform = transform;
-		if (stt != 0)
+		if (sound != 0)
 			GetComponent<AudioSource> ().Stop ();
 	}
 	public void playSound(sounds s){
-		if (stt != 0)
+		if (sound != 0)
 			return;
 		switch (s) {
 		case sounds.plFire:

@@ -40,8 +40,8 @@ public class enemy : MonoBehaviour {
 	IEnumerator fire(){
 		_myAnim.Play ("none");
 		Gun.gameObject.SetActive (true);
-		int goc = Random.Range (300, 315);
-		while (Gun.eulerAngles.z > goc) {
+		int angle = Random.Range (300, 315);
+		while (Gun.eulerAngles.z > angle) {
 			Gun.eulerAngles = new Vector3 (0, 0, Gun.eulerAngles.z- 2);
 			yield return null;
 		}

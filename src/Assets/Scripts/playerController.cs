@@ -19,7 +19,7 @@ public class playerController : MonoBehaviour
 	public Transform HongSung;
 	public GameObject Bullet;
 	public GameObject Direction;
-	private bool _keo;
+	private bool _dragging;
 
 	private Vector3 _beginPos;
 	private Vector3 _endPos;
@@ -49,12 +49,12 @@ public class playerController : MonoBehaviour
 		}
 		if (Input.GetMouseButtonDown (0) && _canFire) 
 		{
-			_keo = true;
+			_dragging = true;
 			_beginPos = Camera.main.ScreenToWorldPoint (Input.mousePosition);
 			_beginPos.z = 0;
 		}
 
-		if (_keo) 
+		if (_dragging) 
 		{
 			_endPos = Camera.main.ScreenToWorldPoint (Input.mousePosition);
 			_endPos.z = 0;
@@ -76,7 +76,7 @@ public class playerController : MonoBehaviour
 			CameraFollow.Instance.isMove = true;
 			SoundController.Instance.playSound (sounds.plFire);
 			Direction.SetActive (false);
-			_keo = false;
+			_dragging = false;
 		}
 
 		if (myTranform.position.y < -5)
