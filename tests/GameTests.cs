@@ -6,9 +6,9 @@ using UnityEngine.Advertisements;
 using UnityEngine.UI;
 using Xunit;
 
-public class Jobs
+public class GameTests
 {
-	public Jobs ()
+	public GameTests ()
 	{
 		typeof (StartGame).GetField ("count", BindingFlags.Static | BindingFlags.NonPublic).SetValue (null, 0);
 		Advertisement.isInitialized = false;
